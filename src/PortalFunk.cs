@@ -1,0 +1,13 @@
+using UnityEngine;
+
+[System.Serializable]
+public class PortalFunk : MonoBehaviour {
+	
+	void Start () 
+	{}
+	
+	void Update () 
+	{
+
+    }
+}

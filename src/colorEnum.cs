@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public enum colorEnum
+{
+	/// <summary>
+	/// Three values: red, blue and green.
+	/// </summary>
+	red, blue, green	
+}
