@@ -15,6 +15,7 @@ public class LoadLevel : MonoBehaviour {
 			// 100 switches to loading by LoadByName, so build index 100 cannot be loaded by
 			// number.
 			if(LevelToLoad!=100){
+				PlayerPrefs.SetInt("PlayerLevel", LevelToLoad);
 				Application.LoadLevel(LevelToLoad);
 			}else{
 				Application.LoadLevel(LoadByName);
@@ -24,6 +25,7 @@ public class LoadLevel : MonoBehaviour {
 			Camera.main.SendMessage("fadeOut");
 			yield return new WaitForSeconds(6);
 			if(LevelToLoad!=100){
+				PlayerPrefs.SetInt("PlayerLevel", LevelToLoad);
 				Application.LoadLevel(LevelToLoad);
 			}else{
 				Application.LoadLevel(LoadByName);

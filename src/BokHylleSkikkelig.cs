@@ -1,10 +1,11 @@
 using UnityEngine;
 
-public class bokhylleMain : MonoBehaviour {
+public class BokHylleSkikkelig : MonoBehaviour {
 	
 	[System.NonSerialized]
 	public static object bok1;
-	public bool bok2;
+	[System.NonSerialized]
+	public static bool bok2;
 	[System.NonSerialized]
 	public static object bok3;
 	public bool lock1;
