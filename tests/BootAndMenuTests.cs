@@ -30,11 +30,11 @@ public class BootAndMenuTests : Scene
 		Click(512, 384 + 50 + 100 + 10);
 		Assert.True(Application.quitAsked);
 		Assert.Equal(0f, Time.timeScale);
-		Click(512, 384 + 250 + 10);
+		Click(512, 384 + 200 + 10);
 		Assert.Equal(0, Application.loadedLevel);
 		PlayerPrefs.SetInt("PlayerLevel", 4);
 		Engine.Step();
-		Click(512, 384 + 250 + 10);
+		Click(512, 384 + 200 + 10);
 		Assert.Equal(4, Application.loadedLevel);
 	}
 }
