@@ -18,9 +18,9 @@ public class TP_Motor : MonoBehaviour {
 		Vector3 move = new Vector3(Input.GetAxis("Horizontal"), 0, Input.GetAxis("Vertical")) * MoveSpeed;
 		move = Quaternion.Euler(0, TP_Camera.Instance.mouseX, 0) * move;
 		
+		verticalVelocity -= Gravity * Time.deltaTime;
 		if (TP_Controller.CharacterController.isGrounded && verticalVelocity < 0)
 			verticalVelocity = 0;
-		verticalVelocity -= Gravity * Time.deltaTime;
 		move.y = verticalVelocity;
 		
 		TP_Controller.CharacterController.Move(move * Time.deltaTime);
