@@ -28,7 +28,6 @@ namespace UnityEngine
 		public static bool GetKeyUp(string name) { return upFrame.TryGetValue(name, out var f) && f == Time.frameCount; }
 		public static bool GetKey(string name) { return held.Contains(name); }
 		public static bool GetButtonDown(string name) { return GetKeyDown(name); }
-		public static bool GetButton(string name) { return GetKey(name); }
 		public static bool GetMouseButton(int button) { return GetKey("mouse " + button); }
 		public static bool GetMouseButtonDown(int button) { return GetKeyDown("mouse " + button); }
 		public static float GetAxis(string name) { return axes.TryGetValue(name, out var v) ? v : 0; }
