@@ -8,7 +8,7 @@ public class DoorTests : Scene
 	static void Colour(string c) => ChangeColor.camsColor = c;
 	static GameObject Cham(string colour) { Colour(colour); var c = Make("Chameleon", typeof(Collider)); c.tag = "Player"; return c; }
 
-	static T Add<T>() where T : Component => Make("T", typeof(AudioSource), typeof(T)).GetComponent<T>();
+	static T Add<T>() where T : Component => Add<T>("T", typeof(AudioSource));
 	static GameObject Door(string name = "D") => Animated(name, 1, "o");
 	static bool On(GameObject o) => o.animation.isPlaying;
 	static Light Lamp() => Make("L", typeof(Light)).light;

@@ -3,11 +3,6 @@ using Xunit;
 
 public class MechanismTests : Scene
 {
-	static T Add<T>(string name, params System.Type[] with) where T : Component
-	{
-		return (T)Make(name, with).AddComponent(typeof(T));
-	}
-
 	[Fact]
 	public void SpinboxRoom_LeverPlaysItsBridgeWithRisingPitchOnce()
 	{

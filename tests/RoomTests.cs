@@ -13,18 +13,11 @@ public class RoomTests : Scene
 		return h;
 	}
 
-	static T Add<T>(string name, params System.Type[] more) where T : Component
-	{
-		var o = Make(name, more);
-		o.AddComponent<Collider>();
-		return o.AddComponent<T>();
-	}
-
 	static Color Col(GameObject o, string p = "_Color") { return o.renderer.material.GetColor(p); }
 
 	static CollisionDeath Zone(float x = 0)
 	{
-		var z = Add<CollisionDeath>("Zone");
+		var z = Add<CollisionDeath>("Zone", typeof(Collider));
 		z.ReSpawnPoint = Make("Spawn");
 		z.ReSpawnPoint.transform.position = new Vector3(x, 0, 0);
 		return z;
@@ -56,7 +49,7 @@ public class RoomTests : Scene
 	public void ChangeColorOnObjects_WarnsOnceAndTurnsTwoObjectsRed()
 	{
 		var hint = Hud();
-		var t = Add<ChangeColorOnObjects>("Trap", typeof(AudioSource));
+		var t = Add<ChangeColorOnObjects>("Trap", typeof(AudioSource), typeof(Collider));
 		t.textHints = hint;
 		t.changeColor = Make("A", typeof(Renderer));
 		t.changeColor2 = Make("B", typeof(Renderer));
@@ -78,7 +71,7 @@ public class RoomTests : Scene
 		cham = Rig();
 		Make("LaserSpawnPoint").transform.position = new Vector3(7, 0, 0);
 		var counter = Make("Deaths", typeof(GUIText), typeof(DeathCounter));
-		var laser = Add<LaserHitTest>("Laser").gameObject;
+		var laser = Add<LaserHitTest>("Laser", typeof(Collider)).gameObject;
 		ChangeColor.camsColor = "blue";
 		Engine.Step();
 		Touch(laser, cham);
@@ -97,7 +90,7 @@ public class RoomTests : Scene
 	public void Laser_SparesItsOwnColourAndWhenTurnedOff()
 	{
 		cham = Rig();
-		var laser = Add<LaserHitTest>("Laser");
+		var laser = Add<LaserHitTest>("Laser", typeof(Collider));
 		ChangeColor.camsColor = "red";
 		Touch(laser.gameObject, cham);
 		ChangeColor.camsColor = "blue";
@@ -122,7 +115,7 @@ public class RoomTests : Scene
 	ControlPanelChangeColor Panel()
 	{
 		cham = Rig();
-		var p = Add<ControlPanelChangeColor>("Panel", typeof(Renderer), typeof(AudioSource));
+		var p = Add<ControlPanelChangeColor>("Panel", typeof(Renderer), typeof(AudioSource), typeof(Collider));
 		p.DeathLevel1 = (z1 = Zone()).gameObject;
 		p.DeathLevel2 = (z2 = Zone()).gameObject;
 		p.viften = a = Animated("Fan", 1, "Idle", "VifteGo");
@@ -165,7 +158,7 @@ public class RoomTests : Scene
 	TurnOffElectricWater Water()
 	{
 		cham = Rig();
-		var w = Add<TurnOffElectricWater>("Switch", typeof(AudioSource));
+		var w = Add<TurnOffElectricWater>("Switch", typeof(AudioSource), typeof(Collider));
 		w.someThing1 = a = Make("Spark");
 		w.someThing2 = Make("S2");
 		w.someThing3 = Make("S3");
@@ -306,7 +299,7 @@ public class RoomTests : Scene
 		pillars.transform.position = new Vector3(0, 10, 0);
 		var movers = new[] { pillars, Make("FloatingParticles", typeof(SmoothRandomPosition)) };
 		foreach (var m in movers) m.GetComponent<SmoothRandomPosition>().enabled = false;
-		var p = Add<PsychedelicPlatforms>("Platform");
+		var p = Add<PsychedelicPlatforms>("Platform", typeof(Collider));
 		p.Parent = Make("Parent", typeof(Renderer));
 		p.MyMesh = Make("MyMesh", typeof(Renderer));
 		p.MyMesh.renderer.material.color = Color.green;

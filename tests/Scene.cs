@@ -39,6 +39,12 @@ public abstract class Scene
 		return o;
 	}
 
+	/// <summary>A new object with the given components, then T; returns the T.</summary>
+	protected static T Add<T>(string name, params Type[] with) where T : Component
+	{
+		return (T)Make(name, with).AddComponent(typeof(T));
+	}
+
 	/// <summary>An object with an Animation holding clips of the given names, each lasting length.</summary>
 	protected static GameObject Animated(string name, float length, params string[] clips)
 	{
