@@ -44,7 +44,7 @@ namespace UnityEngine
 	public class GameObject : Object
 	{
 		internal readonly List<Component> components = new List<Component>();
-		bool isActive = true;
+		public bool active = true;
 		public string tag = "Untagged";
 		public Transform transform { get; private set; }
 
@@ -58,10 +58,9 @@ namespace UnityEngine
 		}
 		public GameObject() : this("New Game Object") { }
 
-		public bool active { get { return isActive; } set { isActive = value; } }
 		public void SetActiveRecursively(bool state)
 		{
-			isActive = state;
+			active = state;
 			foreach (var child in transform.children) child.gameObject.SetActiveRecursively(state);
 		}
 
@@ -97,18 +96,18 @@ namespace UnityEngine
 
 		public static GameObject Find(string name)
 		{
-			foreach (var o in Engine.objects) if (o.isActive && o.name == name) return o;
+			foreach (var o in Engine.objects) if (o.active && o.name == name) return o;
 			return null;
 		}
 		public static GameObject[] FindGameObjectsWithTag(string tag)
 		{
-			return Engine.objects.FindAll(o => o.isActive && o.tag == tag).ToArray();
+			return Engine.objects.FindAll(o => o.active && o.tag == tag).ToArray();
 		}
 
-		public void SendMessage(string methodName) { SendMessage(methodName, Engine.NoArgument); }
+		public void SendMessage(string methodName) { SendMessage(methodName, null); }
 		public void SendMessage(string methodName, object value)
 		{
-			if (!isActive || destroyed) return;
+			if (!active || destroyed) return;
 			foreach (var c in components.ToArray())
 				if (c is MonoBehaviour behaviour && !c.destroyed) Engine.Call(behaviour, methodName, value);
 		}
@@ -181,7 +180,6 @@ namespace UnityEngine
 	{
 		internal class Routine { public MonoBehaviour owner; public IEnumerator body; public int frame; public float wakeTime; }
 
-		internal static readonly object NoArgument = new object();
 		internal static readonly List<GameObject> objects = new List<GameObject>();
 		internal static readonly List<Routine> routines = new List<Routine>();
 		internal static readonly List<Object> toDestroy = new List<Object>();
@@ -239,24 +237,17 @@ namespace UnityEngine
 
 		internal static bool Advance(Routine r)
 		{
-			if (!Step(r.body)) return false;
+			if (!r.body.MoveNext()) return false;
 			r.frame = Time.frameCount;
 			r.wakeTime = r.body.Current is WaitForSeconds wait ? Time.time + wait.seconds : 0;
 			return true;
 		}
 
-		static bool Step(IEnumerator body)
-		{
-			try { return body.MoveNext(); }
-			catch (TargetInvocationException e) { ExceptionDispatchInfo.Capture(e.InnerException).Throw(); throw; }
-		}
-
 		internal static void Call(MonoBehaviour b, string name, object argument = null)
 		{
-			if (argument == null) argument = NoArgument;
 			var method = Find(b.GetType(), name);
 			if (method == null) return;
-			var args = method.GetParameters().Length == 0 ? null : new[] { argument == NoArgument ? null : argument };
+			var args = method.GetParameters().Length == 0 ? null : new[] { argument };
 			object result;
 			try { result = method.Invoke(b, args); }
 			catch (TargetInvocationException e) { ExceptionDispatchInfo.Capture(e.InnerException).Throw(); throw; }
