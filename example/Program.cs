@@ -28,8 +28,6 @@ static class Program
 		Input.Release("mouse 0");
 		Console.WriteLine("Menu, New Game: asks for level " + Application.loadedLevelName);
 
-		// The menu leaves time stopped; the loaded level's scene sets it going again.
-		Time.timeScale = 1;
 		Make("targetLookAt");
 		Make("Mesh", typeof(Renderer), typeof(Animation));
 		Make("Spawner").transform.position = new Vector3(10, 0, 5);

@@ -7,7 +7,6 @@ public class FadeInOut : MonoBehaviour {
 	
 	private float alpha;
 	private float targetAlpha;
-	private Texture2D overlay = new Texture2D(1, 1);
 	
 	void fadeOut () {
 		targetAlpha = 1;
@@ -24,7 +23,7 @@ public class FadeInOut : MonoBehaviour {
 	void OnGUI () {
 		if (alpha > 0) {
 			GUI.color = greenen ? new Color(0, 1, 0, alpha) : new Color(0, 0, 0, alpha);
-			GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), overlay);
+			GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), Texture2D.whiteTexture);
 		}
 	}
 }

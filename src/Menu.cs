@@ -29,8 +29,11 @@ public class Menu : MonoBehaviour
 			GUILayout.Space(spacing);	
 		}
 		GUILayout.EndArea();
-		// timeScale is set to 0 on every GUI pass, and the value carries into the loaded scene
-		// unless that scene sets it again.
+		// Time stands still while the menu shows; OnDestroy sets it going again when a load removes the menu.
 		Time.timeScale=0;
+	}
+
+	void OnDestroy (){
+		Time.timeScale=1;
 	}
 }

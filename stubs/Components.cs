@@ -55,6 +55,7 @@ namespace UnityEngine
 	public class Texture : Object { }
 	public class Texture2D : Texture
 	{
+		public static readonly Texture2D whiteTexture = new Texture2D(4, 4);
 		public Texture2D() { }
 		public Texture2D(int width, int height) { }
 	}

@@ -279,6 +279,7 @@ namespace UnityEngine
 			o.destroyed = true;
 			if (o is GameObject g)
 			{
+				foreach (var c in g.components.ToArray()) if (c is MonoBehaviour b) Call(b, "OnDestroy");
 				objects.Remove(g);
 				foreach (var c in g.components) c.destroyed = true;
 				foreach (var child in g.transform.children.ToArray()) Remove(child.gameObject);

@@ -24,8 +24,10 @@ public class BootAndMenuTests : Scene
 	{
 		Make("Menu", typeof(Menu));
 		Engine.Step();
+		Assert.Equal(0f, Time.timeScale);
 		Click(512, 384 + 10);
 		Assert.Equal("Cutscene", Application.loadedLevelName);
+		Assert.Equal(1f, Time.timeScale);
 		Make("Menu", typeof(Menu));
 		Click(512, 384 + 50 + 100 + 10);
 		Assert.True(Application.quitAsked);

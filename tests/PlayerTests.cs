@@ -222,6 +222,7 @@ public class PlayerTests : Scene
 		Wait(1);
 		Assert.Equal(new Color(0, 0, 0, 1), GUI.drawn[0].color);
 		Assert.Equal(new Rect(0, 0, 1024, 768), GUI.drawn[0].rect);
+		Assert.Same(Texture2D.whiteTexture, GUI.drawn[0].texture);
 		FadeInOut.greenen = true;
 		cam.SendMessage("fadeIn");
 		Engine.Step();
