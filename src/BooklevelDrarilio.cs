@@ -26,8 +26,9 @@ public class BooklevelDrarilio : MonoBehaviour {
 	/// The book can be taken once, only by a Player-tagged object that presses Use while red.
 	/// </summary>
 	IEnumerator OnTriggerStay (Collider col) {
-		if(!bokTaken && Input.GetButtonDown("Use") && ChangeColor.camsColor == "red" 
+		if(!bokTaken && Input.GetButton("Use") && ChangeColor.camsColor == "red" 
 		   && col.gameObject.tag == "Player"){
+			bokTaken = true;
 			questBok.audio.Play(); 
 			// The book and bow tie are hidden rather than destroyed, so their audio keeps playing.
 			questBok.renderer.enabled = false;
@@ -42,7 +43,6 @@ public class BooklevelDrarilio : MonoBehaviour {
 			
 			takARight.animation.Play();
 			takALeft.animation.Play();
-			bokTaken = true;
 			// Sets shared flags read by other scripts once the book is taken.
 			BokHylleSkikkelig.bok2 = true;
 			Buttonlvl1sov.StengDoor2 = true;

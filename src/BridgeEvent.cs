@@ -17,8 +17,8 @@ public class BridgeEvent : MonoBehaviour
     
     public virtual void Update ()
     {
-        // Rises one unit per frame while at or below 45.24212, so speed depends on frame rate and
-        // Play is called on every rising frame.
+        // Rises one unit per frame while at or below 45.24212, so speed depends on frame rate; the
+        // sound starts when it is not already playing.
         if(transform.position.y <= 45.24212f)
         {
         var a_out_x0 = transform.position.y + 1;
@@ -26,7 +26,7 @@ public class BridgeEvent : MonoBehaviour
         a_out_x1.y = a_out_x0;
         var a = a_out_x1;
         transform.position = a;
-        audio.Play();
+        if (!audio.isPlaying) audio.Play();
         }
     }
     

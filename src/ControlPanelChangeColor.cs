@@ -34,7 +34,7 @@ public class ControlPanelChangeColor : MonoBehaviour {
 	/// Needs a Player-tagged object pressing Use while red.
 	/// </summary>
 	IEnumerator  OnTriggerStay ( Collider other   ){
-		if (canClick == true && Input.GetButtonDown("Use") && other.gameObject.tag == "Player"
+		if (canClick == true && Input.GetButton("Use") && other.gameObject.tag == "Player"
 		    && ChangeColor.camsColor == "red") {
 			audio.Play();
 			((CollisionDeath) DeathLevel1.GetComponent(typeof(CollisionDeath) )).Enabled  = true;

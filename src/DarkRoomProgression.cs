@@ -161,9 +161,9 @@ public class DarkRoomProgression : MonoBehaviour
 
             aweSound.audio.Play();
 
-            // There are 13 steps, with i running from 0 to 0.96. Only the rising-pitch steps wait
-            // 0.01 s.
-            for (float i = 0; i < 1; i += 0.08f)
+            // There are 500 steps, enough for the pitch to climb to 2.8 and fall back to 1.3. Only the
+            // rising-pitch steps wait 0.01 s.
+            for (float i = 0; i < 1; i += 0.002f)
             {
                 Color chameleonBlue = new Color(0, 0, i);
 

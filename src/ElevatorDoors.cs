@@ -10,9 +10,9 @@ public class ElevatorDoors : MonoBehaviour
 
     public virtual void OnTriggerStay(Collider theCollider)
     {
-        // E must be pressed during a frame in which the collider stays inside. The doors open only
-        // once.
-        if (theCollider.name == "Chameleon" && Input.GetKeyDown("e") && ChangeColor.camsColor == "blue" && !pressed)
+        // E must be held during a physics step in which the collider stays inside. The doors open
+        // only once.
+        if (theCollider.name == "Chameleon" && Input.GetKey("e") && ChangeColor.camsColor == "blue" && !pressed)
         {
             audio.Play();
             elevatorDoors.animation.Play();

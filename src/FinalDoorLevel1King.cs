@@ -31,7 +31,7 @@ public class FinalDoorLevel1King : MonoBehaviour {
 	/// flag is then consumed.
 	/// </summary>
 	IEnumerator OnTriggerStay( Collider other ){
-		if (FinalDoorCanOpen == true && Input.GetButtonDown("Use") && other.gameObject.tag == "Player"
+		if (FinalDoorCanOpen == true && Input.GetButton("Use") && other.gameObject.tag == "Player"
 		    && ChangeColor.camsColor == "red") {
 			audio.PlayOneShot(jaAudio);
 			GameObject.Find("GUIKey").guiTexture.enabled = false;
@@ -45,13 +45,13 @@ public class FinalDoorLevel1King : MonoBehaviour {
 		}
 		// After opening, FinalDoorCanOpen is false, so later presses still play the refusal sound
 		// and hint.
-		if (FinalDoorCanOpen == false && Input.GetButtonDown("Use")) {
+		if (FinalDoorCanOpen == false && Input.GetButtonDown("Use") && other.gameObject.tag == "Player") {
 			
 			audio.PlayOneShot(neiAudio);
             textHints.SendMessage("ShowHint", "Seems locked.. maybe that generator needs a key...");
 		}
 		// After the door has been opened, this hint follows the locked hint and replaces it.
-		if (FinalDoorCanOpen == false && Input.GetButtonDown("Use") && OpnedDora == true) {
+		if (FinalDoorCanOpen == false && Input.GetButtonDown("Use") && other.gameObject.tag == "Player" && OpnedDora == true) {
             textHints.SendMessage("ShowHint", "Can't use this anymore, the key just broke...");
 		}
 	}

@@ -47,7 +47,7 @@ public class HiddenDoor : MonoBehaviour
 	{
 		if (!(pressed))
 		{
-			if (theCollider.name == "Chameleon" && Input.GetKeyDown("e") && ChangeColor.camsColor == "blue")
+			if (theCollider.name == "Chameleon" && Input.GetKey("e") && ChangeColor.camsColor == "blue")
 			{
 				GameObject.Find("BowTieButtonMAX").animation.Play();
 				pressed = true;

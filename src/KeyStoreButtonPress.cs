@@ -18,7 +18,7 @@ public class KeyStoreButtonPress : MonoBehaviour
 
 	public virtual void OnTriggerStay(Collider col)
 	{
-		if (col.gameObject.name == "Chameleon" && !pressing && Input.GetButtonDown("Use") && ChangeColor.camsColor == "blue")
+		if (col.gameObject.name == "Chameleon" && !pressing && Input.GetButton("Use") && ChangeColor.camsColor == "blue")
 		{
 			gitterSpill1.animation.Play();
 			// pressing never resets, so the button works once and the light keeps losing 0.1 every

@@ -13,9 +13,9 @@ public class KickBox : MonoBehaviour
 		{
 			if (!(isMoved))
 			{
-				// GetKeyDown is true only on the press frame, and isMoved blocks later presses, so
-				// the box moves once.
-				if (Input.GetKeyDown("e") && ChangeColor.camsColor == "red")
+				// E held during a physics step counts, and isMoved blocks later presses, so the box
+				// moves once.
+				if (Input.GetKey("e") && ChangeColor.camsColor == "red")
 				{
 					moveableBox.animation.Play();
 					isMoved = true;

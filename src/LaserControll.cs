@@ -34,7 +34,7 @@ public class LaserControll : MonoBehaviour
 	{
 		// This needs blue, the Use button and laserLock. Clearing laserLock makes it run once and
 		// starts the fade in Update.
-		if (theCollider.name == "Chameleon" && Input.GetButtonDown("Use") && laserLock == true && ChangeColor.camsColor == "blue")
+		if (theCollider.name == "Chameleon" && Input.GetButton("Use") && laserLock == true && ChangeColor.camsColor == "blue")
 		{
 			Destroy(laser1);
 			Destroy(laser2);

@@ -13,8 +13,8 @@ public class LiftSideZ : MonoBehaviour
 	void Start ()
 	{
 		pos1 = transform.position;
-		// pos2 lies height units along +z from the start point.
-		pos2 = transform.position + new Vector3(0,0,height);//pos2
+		// pos2 lies height units along -z from the start point.
+		pos2 = transform.position - new Vector3(0,0,height);//pos2
 		if(!up)
 			transform.position = pos2;
 		StartCoroutine("Move");
@@ -54,7 +54,7 @@ public class LiftSideZ : MonoBehaviour
 		// In edit mode pos1 and pos2 are not set yet, so the line is drawn from the current
 		// transform.
 		if(!Application.isPlaying)
-			Gizmos.DrawLine(transform.position,transform.position+new Vector3(0,0,height));
+			Gizmos.DrawLine(transform.position,transform.position-new Vector3(0,0,height));
 		else
 			Gizmos.DrawLine(pos1,pos2);
 	}

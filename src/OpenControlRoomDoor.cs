@@ -18,7 +18,7 @@ public class OpenControlRoomDoor : MonoBehaviour {
 	IEnumerator OnTriggerStay(Collider theCollider){
 		if (unlocked && theCollider.name=="Chameleon"){
 			// Once unlocked, pressing E opens the door a single time; isOpen blocks any replay.
-			if (isOpen==false && Input.GetKeyDown("e")){
+			if (isOpen==false && Input.GetKey("e")){
 				
 				Door.animation.Play();
 				// Hides the key icon because the key is spent on this door.

@@ -13,7 +13,7 @@ public class OpenSingleJanitorDoor : MonoBehaviour {
 	/// </summary>
 	void OnTriggerStay(Collider theCollider){
 		if(theCollider.name == "Chameleon" && codeLockMain == true && isOpen == false){
-			if(Input.GetKeyDown("r")){
+			if(Input.GetKey("r")){
 				Door.animation.Play();
 				isOpen = true;
 				print("1");

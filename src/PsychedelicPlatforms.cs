@@ -15,15 +15,15 @@ public class PsychedelicPlatforms : MonoBehaviour {
 	{}
 	
 	/// <summary>
-	/// Runs each physics step while the chameleon is inside, so the sound restarts each time it is
-	/// played.
+	/// Runs each physics step while the chameleon is inside; the sound starts only when it is not
+	/// already playing.
 	/// </summary>
 	void OnTriggerStay (Collider other) 
 	{
 		if(other.name == "Chameleon"){
 			Parent.renderer.material.color=MyMesh.renderer.material.color;
 			Parent.renderer.material.shader = Shader.Find("Transparent/Diffuse");
-			GameObject.Find("PlatformSound").audio.Play();
+			if (!GameObject.Find("PlatformSound").audio.isPlaying) GameObject.Find("PlatformSound").audio.Play();
 		}
 	}
 	

@@ -28,9 +28,9 @@ public GameObject Lever2;
 	{
 		
 	
-		// GetKeyDown is true for one frame only, and the pulled flag makes each lever and its
+		// E held during a physics step counts, and the pulled flag makes each lever and its
 		// bridge fire once.
-		if (other.name == "Lever 1 Trigger" && Input.GetKeyDown("e") && !pulledLever1)
+		if (other.name == "Lever 1 Trigger" && Input.GetKey("e") && !pulledLever1)
 		{
 		pulledLever1 = true;
 		Lever1.animation.Play();
@@ -39,7 +39,7 @@ public GameObject Lever2;
 		GameObject.Find("Bridge 1 Animation").animation.Play();
 		}
 		
-		if (other.name == "Lever 2 Trigger" && Input.GetKeyDown("e") && !pulledLever2)
+		if (other.name == "Lever 2 Trigger" && Input.GetKey("e") && !pulledLever2)
 		{
 		pulledLever2 = true;
 		Lever2.animation.Play();

@@ -13,7 +13,7 @@ public class TurnOffElectricWater : MonoBehaviour {
 	{
 		if (pressed == false){
 		if (theCollider.name == "Chameleon"){
-		if (Input.GetKeyDown("e")){
+		if (Input.GetKey("e")){
 		// Works only while the player is red, and only once, because pressed blocks repeats.
 		if (ChangeColor.camsColor == "red"){
 		Destroy(someThing1);

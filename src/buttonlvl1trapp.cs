@@ -28,9 +28,9 @@ public class buttonlvl1trapp : MonoBehaviour {
 		public IEnumerator OnTriggerStay (Collider col) {
 
 
-		// A press needs the E key, the player inside, and StengDoor false; pressing then blocks it
-		// for good.
-		if (col.gameObject.name == "Chameleon" && !pressing && Input.GetKeyDown("e") && !StengDoor)
+		// A press needs the E key held during a physics step, the player inside, and StengDoor false;
+		// pressing then blocks it for good.
+		if (col.gameObject.name == "Chameleon" && !pressing && Input.GetKey("e") && !StengDoor)
 		{
 			
 					audio.Play();

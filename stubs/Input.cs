@@ -27,6 +27,7 @@ namespace UnityEngine
 		public static bool GetKeyDown(string name) { return downFrame.TryGetValue(name, out var f) && f == Time.frameCount; }
 		public static bool GetKeyUp(string name) { return upFrame.TryGetValue(name, out var f) && f == Time.frameCount; }
 		public static bool GetKey(string name) { return held.Contains(name); }
+		public static bool GetButton(string name) { return GetKey(name); }
 		public static bool GetButtonDown(string name) { return GetKeyDown(name); }
 		public static bool GetMouseButton(int button) { return GetKey("mouse " + button); }
 		public static bool GetMouseButtonDown(int button) { return GetKeyDown("mouse " + button); }

@@ -145,7 +145,10 @@ public class DoorTests : Scene
 		var b = Add<buttonlvl1trapp>();
 		b.PointLight = Lamp();
 		var d = Door("hemmeligdoortrapp");
-		In("e", b, Cham(null));
+		Input.Press("e");
+		Steps(2);
+		Stay(b, Cham(null));
+		Input.Release("e");
 		Assert.True(b.audio.isPlaying && !On(d));
 		Wait(1);
 		Assert.True(On(d) && d.audio.isPlaying);

@@ -247,7 +247,7 @@ public class MechanismTests : Scene
 	public void Lifts_TravelWaitAndReturn()
 	{
 		var x = Lift(typeof(LiftDownPlatform), 5);
-		var z = Lift(typeof(LiftSideZ), -5);
+		var z = Lift(typeof(LiftSideZ), 5);
 		Wait(1.2f);
 		Assert.InRange(x.position.x, 5, 5.3f);
 		Assert.InRange(z.position.z, -5.3f, -5);

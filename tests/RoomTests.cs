@@ -223,10 +223,15 @@ public class RoomTests : Scene
 		Steps(20);
 		Assert.True(Col(cham).r > 1);
 		var bucket = Make("PickupBucketTrigger", typeof(Collider), typeof(AudioSource));
+		var big = Make("PickupBucketBlue");
+		var awe = GameObject.Find("PaintBucketSound").audio;
 		Touch(cham, bucket);
-		Wait(1);
+		Wait(4);
+		Assert.True(awe.isPlaying && awe.pitch > 1.9f && big != null);
+		Wait(4);
 		var c = Col(cham);
 		Assert.True(c.b > 0.9f && c.r < 0.1f && bucket.audio.isPlaying);
+		Assert.True(!awe.isPlaying && awe.pitch == 1 && big == null);
 		Tap("1");
 		Assert.Equal(c, Col(cham));
 		ChangeColor.camsColor = "blue";
