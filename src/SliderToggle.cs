@@ -13,133 +13,103 @@ public class SliderToggle : MonoBehaviour
     /// </summary>
     public virtual void OnTriggerStay (Collider sliderCollider)
     {
-        // rl is just the constant true that the flags are compared against.
-        var rl = true;
         // Reacts only to a collider whose object is named exactly "Chameleon".
         if(sliderCollider.name == "Chameleon")
         {
-            GameObject[] BS =null;
-            GameObject[] BT =null;
-            GameObject[] BB =null;
-            GameObject[] YS =null;
-            GameObject[] RS =null;
-            GameObject[] RT =null;
-            GameObject[] RB =null;
-            GameObject vara = null;
-            GameObject varb = null;
-            GameObject varc = null;
-            GameObject vard = null;
-            GameObject vare = null;
-            GameObject varf = null;
-            GameObject varg = null;
-            GameObject[] BSA =null;
-            GameObject varh = null;
-            GameObject[] RSA =null;
-            GameObject vari = null;
-            
-            // The tag lookups run on every stay step. BT and BB hold the red top and bottom
-            // slides, RT and RB the blue ones, YS the blue slider.
-            YS = GameObject.FindGameObjectsWithTag("BlueSliderAnim");
-            RS = GameObject.FindGameObjectsWithTag("RedSliderAnim");
-            BT = GameObject.FindGameObjectsWithTag("RedTopAnim");
-            BB = GameObject.FindGameObjectsWithTag("RedBotAnim");
-            RT = GameObject.FindGameObjectsWithTag("BlueTopAnim");
-            RB = GameObject.FindGameObjectsWithTag("BlueBotAnim");
-            // BSA holds the dynamic lights, recoloured on every step whatever the flags say.
-            BSA = GameObject.FindGameObjectsWithTag("dynamicLight");
-            BS = GameObject.FindGameObjectsWithTag("BS_Audio");
+            // The tag lookups run on every stay step.
+            GameObject[] blueSliders = GameObject.FindGameObjectsWithTag("BlueSliderAnim");
+            GameObject[] redSliders = GameObject.FindGameObjectsWithTag("RedSliderAnim");
+            GameObject[] redTops = GameObject.FindGameObjectsWithTag("RedTopAnim");
+            GameObject[] redBottoms = GameObject.FindGameObjectsWithTag("RedBotAnim");
+            GameObject[] blueTops = GameObject.FindGameObjectsWithTag("BlueTopAnim");
+            GameObject[] blueBottoms = GameObject.FindGameObjectsWithTag("BlueBotAnim");
+            // The dynamic lights are recoloured on every step whatever the flags say.
+            GameObject[] dynamicLights = GameObject.FindGameObjectsWithTag("dynamicLight");
+            GameObject[] blueSounds = GameObject.FindGameObjectsWithTag("BS_Audio");
         
-            RSA = GameObject.FindGameObjectsWithTag("RS_Audio");
+            GameObject[] redSounds = GameObject.FindGameObjectsWithTag("RS_Audio");
         
             // If camsColor is neither "red" nor "blue", nothing changes.
             if( ChangeColor.camsColor == "red")
             {
                     
-                foreach(var Nav4 in RSA)
+                foreach(var sound in redSounds)
                 {
-                    vari = Nav4;
                         
                         // The red sound plays only on the first stay step after red becomes
                         // active.
                         if(playedtheredone != true)
-                        vari.audio.Play();
+                        sound.audio.Play();
                     
                 }
-                    foreach(var Nav3 in BSA)
+                    foreach(var dynamicLight in dynamicLights)
                     {
-                        varh = Nav3;
-                        varh.light.color = Color.red;
+                        dynamicLight.light.color = Color.red;
                     }
                 
                 // Forward play from time 0 opens each red part once per switch to red.
-                foreach(var Nav1 in RS)
+                foreach(var slider in redSliders)
                 {
-                    vara = Nav1;
                     
                         if(playedtheredone != true)
                         {
-                        vara.animation["SlideOut"].speed = 1;
-                        vara.animation["SlideOut"].time = 0;
-                        vara.animation.Play("SlideOut");
+                        slider.animation["SlideOut"].speed = 1;
+                        slider.animation["SlideOut"].time = 0;
+                        slider.animation.Play("SlideOut");
                         }
                 }
-                foreach(var Nav2 in BT)
+                foreach(var top in redTops)
                 {
-                    varb = Nav2;
                     if(playedtheredone != true)
                     {
-                        varb.animation["OpenTopSlide"].speed = 1;
-                        varb.animation["OpenTopSlide"].time = 0;
-                        varb.animation.Play("OpenTopSlide");
+                        top.animation["OpenTopSlide"].speed = 1;
+                        top.animation["OpenTopSlide"].time = 0;
+                        top.animation.Play("OpenTopSlide");
                     }
                 }
                 
-                foreach(var Nav4 in BB)
+                foreach(var bottom in redBottoms)
                 {
-                    varc = Nav4;
                     if(playedtheredone != true)
                     {
-                        varc.animation["OpenBotSlide"].speed = 1;
-                        varc.animation["OpenBotSlide"].time = 0;
-                        varc.animation.Play("OpenBotSlide");
+                        bottom.animation["OpenBotSlide"].speed = 1;
+                        bottom.animation["OpenBotSlide"].time = 0;
+                        bottom.animation.Play("OpenBotSlide");
                     }
                 }
                 // Set after all red openings, so later stay steps skip them until the blue branch
                 // clears it.
                 playedtheredone = true;
                 
-                foreach(var Nav5 in YS)
+                foreach(var slider in blueSliders)
                 {
-                    vard = Nav5;
                     
                     // Playing at speed -1 from the clip's end closes the blue parts, but only if
                     // they were opened.
-                    if(playedtheblueone == rl)
+                    if(playedtheblueone)
                     {
-                        vard.animation["SlideOut"].speed = -1;
-                        vard.animation["SlideOut"].time = vard.animation["SlideOut"].length;
-                        vard.animation.Play("SlideOut");
+                        slider.animation["SlideOut"].speed = -1;
+                        slider.animation["SlideOut"].time = slider.animation["SlideOut"].length;
+                        slider.animation.Play("SlideOut");
                     }
                 }
-                foreach(var Nav6 in RT)
+                foreach(var top in blueTops)
                 {
-                    vare = Nav6;
-                    if(playedtheblueone == rl)
+                    if(playedtheblueone)
                     {
-                        vare.animation["OpenTopSlide"].speed = -1;
-                        vare.animation["OpenTopSlide"].time = vare.animation["OpenTopSlide"].length;
-                        vare.animation.Play("OpenTopSlide");
+                        top.animation["OpenTopSlide"].speed = -1;
+                        top.animation["OpenTopSlide"].time = top.animation["OpenTopSlide"].length;
+                        top.animation.Play("OpenTopSlide");
                     }
                 }
                 
-                foreach(var Nav8 in RB)
+                foreach(var bottom in blueBottoms)
                 {
-                    varg = Nav8;
-                    if(playedtheblueone == rl)
+                    if(playedtheblueone)
                     {
-                        varg.animation["OpenBotSlide"].speed = -1;
-                        varg.animation["OpenBotSlide"].time = varg.animation["OpenBotSlide"].length;
-                        varg.animation.Play("OpenBotSlide");
+                        bottom.animation["OpenBotSlide"].speed = -1;
+                        bottom.animation["OpenBotSlide"].time = bottom.animation["OpenBotSlide"].length;
+                        bottom.animation.Play("OpenBotSlide");
                     }
                 }
                 // Cleared so the next switch to blue opens the blue parts again.
@@ -150,84 +120,76 @@ public class SliderToggle : MonoBehaviour
             // and the flags swap.
             if( ChangeColor.camsColor == "blue")
             {
-                foreach(var Nav4 in BS)
+                foreach(var sound in blueSounds)
                 {
-                    varf = Nav4;
                         
                         if(playedtheblueone != true)
-                        varf.audio.Play();
+                        sound.audio.Play();
                     
                 }
-                    foreach(var Nav3 in BSA)
+                    foreach(var dynamicLight in dynamicLights)
                     {
-                        varh = Nav3;
-                        varh.light.color = Color.blue;
+                        dynamicLight.light.color = Color.blue;
                     }
                 
-                foreach(var Nav1 in RS)
+                foreach(var slider in redSliders)
                 {
-                    vara = Nav1;
                     
-                    if(playedtheredone == rl)
+                    if(playedtheredone)
                     {
-                        vara.animation["SlideOut"].speed = -1;
-                        vara.animation["SlideOut"].time = vara.animation["SlideOut"].length;
-                        vara.animation.Play("SlideOut");
+                        slider.animation["SlideOut"].speed = -1;
+                        slider.animation["SlideOut"].time = slider.animation["SlideOut"].length;
+                        slider.animation.Play("SlideOut");
                     }
                 }
-                foreach(var Nav2 in BT)
+                foreach(var top in redTops)
                 {
-                    varb = Nav2;
-                    if(playedtheredone == rl)
+                    if(playedtheredone)
                     {
-                        varb.animation["OpenTopSlide"].speed = -1;
-                        varb.animation["OpenTopSlide"].time = varb.animation["OpenTopSlide"].length;
-                        varb.animation.Play("OpenTopSlide");
+                        top.animation["OpenTopSlide"].speed = -1;
+                        top.animation["OpenTopSlide"].time = top.animation["OpenTopSlide"].length;
+                        top.animation.Play("OpenTopSlide");
                     }
                 }
                 
-                foreach(var Nav4 in BB)
+                foreach(var bottom in redBottoms)
                 {
-                    varc = Nav4;
-                    if(playedtheredone == rl)
+                    if(playedtheredone)
                     {
-                        varc.animation["OpenBotSlide"].speed = -1;
-                        varc.animation["OpenBotSlide"].time = varc.animation["OpenBotSlide"].length;
-                        varc.animation.Play("OpenBotSlide");
+                        bottom.animation["OpenBotSlide"].speed = -1;
+                        bottom.animation["OpenBotSlide"].time = bottom.animation["OpenBotSlide"].length;
+                        bottom.animation.Play("OpenBotSlide");
                     }
                 }
                 playedtheredone = false;
                 
-                foreach(var Nav5 in YS)
+                foreach(var slider in blueSliders)
                 {
-                    vard = Nav5;
                     
                         if(playedtheblueone != true)
                         {
-                        vard.animation["SlideOut"].speed = 1;
-                        vard.animation["SlideOut"].time = 0;
-                        vard.animation.Play("SlideOut");
+                        slider.animation["SlideOut"].speed = 1;
+                        slider.animation["SlideOut"].time = 0;
+                        slider.animation.Play("SlideOut");
                         }
                 }
-                foreach(var Nav6 in RT)
+                foreach(var top in blueTops)
                 {
-                    vare = Nav6;
                     if(playedtheblueone != true)
                     {
-                        vare.animation["OpenTopSlide"].speed = 1;
-                        vare.animation["OpenTopSlide"].time = 0;
-                        vare.animation.Play("OpenTopSlide");
+                        top.animation["OpenTopSlide"].speed = 1;
+                        top.animation["OpenTopSlide"].time = 0;
+                        top.animation.Play("OpenTopSlide");
                     }
                 }
                 
-                foreach(var Nav8 in RB)
+                foreach(var bottom in blueBottoms)
                 {
-                    varg = Nav8;
                     if(playedtheblueone != true)
                     {
-                        varg.animation["OpenBotSlide"].speed = 1;
-                        varg.animation["OpenBotSlide"].time = 0;
-                        varg.animation.Play("OpenBotSlide");
+                        bottom.animation["OpenBotSlide"].speed = 1;
+                        bottom.animation["OpenBotSlide"].time = 0;
+                        bottom.animation.Play("OpenBotSlide");
                     }
                 }
                 playedtheblueone = true;
