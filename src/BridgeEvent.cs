@@ -21,11 +21,7 @@ public class BridgeEvent : MonoBehaviour
         // sound starts when it is not already playing.
         if(transform.position.y <= 45.24212f)
         {
-        var a_out_x0 = transform.position.y + 1;
-        var a_out_x1 = transform.position;
-        a_out_x1.y = a_out_x0;
-        var a = a_out_x1;
-        transform.position = a;
+        transform.position += new Vector3(0, 1, 0);
         if (!audio.isPlaying) audio.Play();
         }
     }
@@ -42,11 +38,9 @@ public class BridgeEvent : MonoBehaviour
             // phase.
             collider.isTrigger = false;
             renderer.material.color = C_red;
-            string platformColor = "red";
             yield return new WaitForSeconds (C_duration);
             collider.isTrigger = true;
             renderer.material.color = C_black;
-            platformColor = "black";
         }
     }
 

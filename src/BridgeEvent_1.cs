@@ -21,11 +21,7 @@ public class BridgeEvent_1 : MonoBehaviour
         // depends on frame rate.
         if( transform.position.y <= 42)
         {
-        var a_out_x0 = transform.position.y + 0.7f;
-        var a_out_x1 = transform.position;
-        a_out_x1.y = a_out_x0;
-        var a = a_out_x1;
-        transform.position = a;
+        transform.position += new Vector3(0, 0.7f, 0);
         }
     }
     

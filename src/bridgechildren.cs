@@ -10,10 +10,9 @@ public class bridgechildren : MonoBehaviour
     
     public virtual void Update ()
     {
-        var rl = true;
         // While startBridge is true, a new coroutine starts every frame, so many overlap and each
         // acts waitTimer seconds later.
-        if(BridgeEvent.startBridge == rl)
+        if(BridgeEvent.startBridge)
         {
             StartCoroutine(ChildrenColors());
         }

@@ -10,10 +10,9 @@ public class bridgechildren_1 : MonoBehaviour
     
     public virtual void Update ()
     {
-        var rl = true;
         // While startBridge is true, a new coroutine starts every frame, so many overlap and each
         // acts waitTimer seconds later.
-        if(BridgeEvent_1.startBridge == rl)
+        if(BridgeEvent_1.startBridge)
         {
             StartCoroutine(ChildrenColors());
         }

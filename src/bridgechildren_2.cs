@@ -10,10 +10,9 @@ public class bridgechildren_2 : MonoBehaviour
     
     public virtual void Update ()
     {
-        var rl = true;
         // While startBridge is true, a new coroutine starts every frame, so many overlap and each
         // acts waitTimer seconds later.
-        if(BridgeEvent_2.startBridge == rl)
+        if(BridgeEvent_2.startBridge)
         {
             StartCoroutine(ChildrenColors());
         }
