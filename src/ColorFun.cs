@@ -33,27 +33,17 @@ public class ColorFun : MonoBehaviour
     
     public virtual void Update ()
     {
-        Renderer varx;
-        var Navx = renderers1;
-        var varPointera = 0;
-        var varPointerb = Navx.Length;
-        for( ; varPointera < varPointerb; varPointera++)
+        foreach(var fadingRenderer in renderers1)
         {
-            varx = Navx[varPointera];
         
         // Before nextTransition the factor is negative and Lerp clamps to the start colour. With
         // fadeTime 2, one second past nextTransition gives the halfway colour.
-        varx.material.SetColor("_Emission", Color.Lerp(startColor1, endColor1, ((Time.time-nextTransition)/fadeTime)));
+        fadingRenderer.material.SetColor("_Emission", Color.Lerp(startColor1, endColor1, ((Time.time-nextTransition)/fadeTime)));
         }
-        Renderer vary;
-        var Navy = renderers2;
-        var varPointerc = 0;
-        var varPointerd = Navy.Length;
-        for( ; varPointerc < varPointerd; varPointerc++)
+        foreach(var fadingRenderer in renderers2)
         {
-            vary = Navy[varPointerc];
         
-        vary.material.SetColor("_Emission", Color.Lerp(startColor2, endColor2, ((Time.time-nextTransition)/fadeTime)));
+        fadingRenderer.material.SetColor("_Emission", Color.Lerp(startColor2, endColor2, ((Time.time-nextTransition)/fadeTime)));
         }
         
         // After the fade, the old end becomes the start and i advances and wraps. With three
