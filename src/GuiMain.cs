@@ -24,9 +24,9 @@ public class GuiMain : MonoBehaviour
 	{
 		// The group's corner sits 70 px left of and 75 px above the screen centre. Button rects
 		// are relative to it, so all four buttons are 380 px below that corner.
-		GUI.BeginGroup(new Rect((float) (Screen.width / 2 - 70), (float) (Screen.height / 2 - 75), (float) 600, (float) 500));
+		GUI.BeginGroup(new Rect(Screen.width / 2 - 70, Screen.height / 2 - 75, 600, 500));
 		// A click or the 1 key both select red.
-		if (GUI.Button(new Rect((float) 35, (float) 380, (float) 60, (float) 50), buttonOne) || Event.current.Equals(Event.KeyboardEvent("1")))
+		if (GUI.Button(new Rect(35, 380, 60, 50), buttonOne) || Event.current.Equals(Event.KeyboardEvent("1")))
 		{
 			print("you clicked the icon");
 			buttonOne = icon5;
@@ -38,7 +38,7 @@ public class GuiMain : MonoBehaviour
 			// red selection keeps icon5 shown.
 			buttonOne = icon;
 		}
-		if (GUI.Button(new Rect((float) 95, (float) 380, (float) 60, (float) 50), buttonTwo) || Event.current.Equals(Event.KeyboardEvent("2")))
+		if (GUI.Button(new Rect(95, 380, 60, 50), buttonTwo) || Event.current.Equals(Event.KeyboardEvent("2")))
 		{
 			buttonTwo = icon6;
 			theColor = "Blue";
@@ -47,13 +47,13 @@ public class GuiMain : MonoBehaviour
 		{
 			buttonTwo = icon2;
 		}
-		if (!GUI.Button(new Rect((float) 155, (float) 380, (float) 60, (float) 50), icon3))
+		if (!GUI.Button(new Rect(155, 380, 60, 50), icon3))
 		{
 			if (Event.current.Equals(Event.KeyboardEvent("3")))
 			{
 			}
 		}
-		if (!GUI.Button(new Rect((float)215, (float) 380, (float) 60, (float) 50), icon4))
+		if (!GUI.Button(new Rect(215, 380, 60, 50), icon4))
 		{
 			if (Event.current.Equals(Event.KeyboardEvent("4")))
 			{
