@@ -12,7 +12,7 @@ public class findcollideparticles : MonoBehaviour
         Particles = particleEmitter.particles;
         // Sized for every particle. Only the first j slots get filled, with indices of the
         // particles that survive.
-        var EnergeticParticles = new int[Particles.Length];
+        var remainingIndices = new int[Particles.Length];
         var j = 0;
         for(var i = 0;i < particleEmitter.particleCount;i += 1)
         {
@@ -26,13 +26,13 @@ public class findcollideparticles : MonoBehaviour
             }
             else
             {
-                EnergeticParticles[j++] = i;
+                remainingIndices[j++] = i;
             }
         }
         var Remaining = new Particle[j];
         for(var i = 0;i < j;i += 1)
         {
-            Remaining[i] = Particles[EnergeticParticles[i]];
+            Remaining[i] = Particles[remainingIndices[i]];
         }
         // Assigning the shorter array removes the burst particles from the emitter.
         particleEmitter.particles = Remaining;
