@@ -19,7 +19,6 @@ public class BokHylleSkikkelig : MonoBehaviour {
 	// Update is called once per frame
 	public void Update () 
 {
-	bool SantKjipost = true;
 	// object.Equals matches only a stored boolean true; the lock flags make each book play just
 	// once.
 	if (object.Equals(bok1, true) && (!lock1))
@@ -28,7 +27,7 @@ public class BokHylleSkikkelig : MonoBehaviour {
 	bokMain1();
 	}
 	// bok2 has no lock, so this runs every frame while it is true.
-	if (bok2 == SantKjipost)
+	if (bok2)
 	{
 	bokMain2();
 	lock2 = false;
@@ -41,7 +40,7 @@ public class BokHylleSkikkelig : MonoBehaviour {
 	}
 
 	// The shelf opens once, only after all three books are set.
-	if (object.Equals(bok1, true) && (bok2 == SantKjipost) && object.Equals(bok3, true) && (!lock4))
+	if (object.Equals(bok1, true) && bok2 && object.Equals(bok3, true) && (!lock4))
 	{
 	lock4 = true;
 	bokhylleOpen();	

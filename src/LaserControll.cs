@@ -22,9 +22,8 @@ public class LaserControll : MonoBehaviour
 			if (PointLight.intensity > 1)
 			{
 				PointLight.intensity -= 0.1f;
-				float y = GameObject.Find("LaserRoomButtonTop").transform.position.y + 0.0012f;
 				Vector3 buttonPosition = GameObject.Find("LaserRoomButtonTop").transform.position;
-				buttonPosition.y = y;
+				buttonPosition.y += 0.0012f;
 				GameObject.Find("LaserRoomButtonTop").transform.position = buttonPosition;
 			}
 		}
@@ -49,9 +48,8 @@ public class LaserControll : MonoBehaviour
 			audio.Play();
 			// The button top drops 0.08 at once. Update then raises it 0.0012 per frame while the
 			// light falls from 8 to 1, about 70 frames, giving back about 0.084.
-			float y = GameObject.Find("LaserRoomButtonTop").transform.position.y - 0.08f;
 			Vector3 buttonPosition = GameObject.Find("LaserRoomButtonTop").transform.position;
-			buttonPosition.y = y;
+			buttonPosition.y -= 0.08f;
 			GameObject.Find("LaserRoomButtonTop").transform.position = buttonPosition;
 		}
 	}

@@ -46,20 +46,19 @@ public class LaserHitTest : MonoBehaviour
 
 	public virtual System.Collections.IEnumerator Respawn()
 	{
-		((Camera.main).gameObject).SendMessage("fadeOut");
+		Camera.main.gameObject.SendMessage("fadeOut");
 		yield return new WaitForSeconds(3);
 		GameObject.Find("Chameleon").transform.position = spawnPoint.transform.position;
 		TP_Camera.Instance.mouseX = -90;
 		TP_Camera.Instance.mouseY = 0;
-		float degViwy = 0.5f;
 		Quaternion chameleonRotation = GameObject.Find("Chameleon").transform.rotation;
 		// Writes the quaternion's y component directly, keeping x, z and w.
-		chameleonRotation.y = degViwy;
+		chameleonRotation.y = 0.5f;
 		GameObject.Find("Chameleon").transform.rotation = chameleonRotation;
 		dead = false;
 		activated = true;
 		yield return new WaitForSeconds(2);
-		((Camera.main).gameObject).SendMessage("fadeIn");
+		Camera.main.gameObject.SendMessage("fadeIn");
 	}
 
 	public virtual void Main()

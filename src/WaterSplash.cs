@@ -15,14 +15,12 @@ public ParticleEmitter SurfaceSplash;
 	if (other.name == "Chameleon")
 	{
 	// The emitter follows the player on x and z, while y stays at its own height.
-	float MyZPOs = Chameleon.transform.position.z;
 	Vector3 temp = SurfaceSplash.transform.position;
-		temp.z = MyZPOs;
+		temp.z = Chameleon.transform.position.z;
 		SurfaceSplash.transform.position = temp;
 		
-	float MyX = Chameleon.transform.position.x;
 	Vector3 newTemp = SurfaceSplash.transform.position;
-	newTemp.x = MyX;
+	newTemp.x = Chameleon.transform.position.x;
 		SurfaceSplash.transform.position = newTemp;
 		
 	}
